@@ -71,7 +71,7 @@ namespace PDA_PushBall
         {
             // The install folder comes from the running assembly's location;
             // SetApplicationPathForDebug overwrites it with a fixed card path.
-            sPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            sPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         }
     }
 }

@@ -7,7 +7,7 @@ namespace PDA_PushBall
     {
         public void playSimpleSound(String sWavFile)
         {
-            String fullPath = "\\storage card\\PushBall\\sound_resources\\" + sWavFile;
+            String fullPath = new GameStructure().GetApplicationPath() + "\\sound_resources\\" + sWavFile;
             SoundPlayer sp = new SoundPlayer(fullPath);
 
             try
