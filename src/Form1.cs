@@ -38,7 +38,7 @@ namespace PDA_PushBall
 
         private void NewGame()
         {
-            myGameStructure.iInitLifeCount();
+            myGameStructure.InitLifeCount();
             iScore = 0;
             ResetBall();
 

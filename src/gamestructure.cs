@@ -22,7 +22,7 @@ namespace PDA_PushBall
         /// <summary>
         /// New games start with 2 lives, below the maximum of 7.
         /// </summary>
-        public void iInitLifeCount()
+        public void InitLifeCount()
         {
             iLifeCount = iLifeCountStart;
         }
