@@ -44,10 +44,10 @@ namespace PDA_PushBall
 
             WallManage.WallStruct[] myWalls = myWallManage.myWallStruct;
             int iNone = myWallManage.Direction_None;
-            myWalls[0] = new WallManage.WallStruct { OstacoloRectangleArray = new Rectangle(0, 60, 50, 10), iMoveDirectionX = myWallManage.Direction_Right, iMoveMaxX = 190, iMoveSpeedX = 3, iMoveDirectionY = iNone };
-            myWalls[1] = new WallManage.WallStruct { OstacoloRectangleArray = new Rectangle(180, 140, 60, 10), iMoveDirectionX = myWallManage.Direction_Left, iMoveMaxX = 180, iMoveSpeedX = 4, iMoveDirectionY = iNone };
-            myWalls[2] = new WallManage.WallStruct { OstacoloRectangleArray = new Rectangle(40, 80, 10, 40), iMoveDirectionX = iNone, iMoveDirectionY = myWallManage.Direction_Down, iMoveMinY = 80, iMoveMaxY = 180, iMoveSpeedY = 2 };
-            myWalls[3] = new WallManage.WallStruct { OstacoloRectangleArray = new Rectangle(190, 30, 10, 40), iMoveDirectionX = iNone, iMoveDirectionY = myWallManage.Direction_Up, iMoveMinY = 30, iMoveMaxY = 180, iMoveSpeedY = 3 };
+            myWalls[0] = new WallManage.WallStruct { OstacoloRectangle = new Rectangle(0, 60, 50, 10), iMoveDirectionX = myWallManage.Direction_Right, iMoveMaxX = 190, iMoveSpeedX = 3, iMoveDirectionY = iNone };
+            myWalls[1] = new WallManage.WallStruct { OstacoloRectangle = new Rectangle(180, 140, 60, 10), iMoveDirectionX = myWallManage.Direction_Left, iMoveMaxX = 180, iMoveSpeedX = 4, iMoveDirectionY = iNone };
+            myWalls[2] = new WallManage.WallStruct { OstacoloRectangle = new Rectangle(40, 80, 10, 40), iMoveDirectionX = iNone, iMoveDirectionY = myWallManage.Direction_Down, iMoveMinY = 80, iMoveMaxY = 180, iMoveSpeedY = 2 };
+            myWalls[3] = new WallManage.WallStruct { OstacoloRectangle = new Rectangle(190, 30, 10, 40), iMoveDirectionX = iNone, iMoveDirectionY = myWallManage.Direction_Up, iMoveMinY = 30, iMoveMaxY = 180, iMoveSpeedY = 3 };
             iWallCount = 4;
             myTimer.Enabled = true;
         }
@@ -69,8 +69,8 @@ namespace PDA_PushBall
 
         internal void MoveWall(ref WallManage.WallStruct myWall)
         {
-            myWall.OstacoloRectangleArray.X = iMoveAxis(myWall.OstacoloRectangleArray.X, ref myWall.iMoveDirectionX, myWall.iMoveMinX, myWall.iMoveMaxX, myWall.iMoveSpeedX, myWallManage.Direction_Left, myWallManage.Direction_Right);
-            myWall.OstacoloRectangleArray.Y = iMoveAxis(myWall.OstacoloRectangleArray.Y, ref myWall.iMoveDirectionY, myWall.iMoveMinY, myWall.iMoveMaxY, myWall.iMoveSpeedY, myWallManage.Direction_Up, myWallManage.Direction_Down);
+            myWall.OstacoloRectangle.X = iMoveAxis(myWall.OstacoloRectangle.X, ref myWall.iMoveDirectionX, myWall.iMoveMinX, myWall.iMoveMaxX, myWall.iMoveSpeedX, myWallManage.Direction_Left, myWallManage.Direction_Right);
+            myWall.OstacoloRectangle.Y = iMoveAxis(myWall.OstacoloRectangle.Y, ref myWall.iMoveDirectionY, myWall.iMoveMinY, myWall.iMoveMaxY, myWall.iMoveSpeedY, myWallManage.Direction_Up, myWallManage.Direction_Down);
         }
 
         // One axis moves by its speed and turns back where it would pass its min or max
@@ -131,7 +131,7 @@ namespace PDA_PushBall
             }
             for (int i = 0; i < iWallCount; i++)
             {
-                if (myBallRectangle.IntersectsWith(myWallManage.myWallStruct[i].OstacoloRectangleArray))
+                if (myBallRectangle.IntersectsWith(myWallManage.myWallStruct[i].OstacoloRectangle))
                 {
                     myGameStructure.iLifeCount -= 1;
                     ResetBall();
@@ -150,7 +150,7 @@ namespace PDA_PushBall
         {
             for (int i = 0; i < iWallCount; i++)
             {
-                e.Graphics.FillRectangle(Brushes.SteelBlue, myWallManage.myWallStruct[i].OstacoloRectangleArray);
+                e.Graphics.FillRectangle(Brushes.SteelBlue, myWallManage.myWallStruct[i].OstacoloRectangle);
             }
             e.Graphics.FillEllipse(Brushes.OrangeRed, myBallRectangle);
             e.Graphics.DrawString("Life " + myGameStructure.iLifeCount + "/" + myGameStructure.iLifeCountMax + "   Score " + iScore, Font, Brushes.Black, 2, iFieldHeight + 2);

@@ -19,11 +19,11 @@ namespace PDA_PushBall
         /// </summary>
         public struct WallStruct
         {
-            public Rectangle OstacoloRectangleArray;
+            public Rectangle OstacoloRectangle;
             public int iOstacoloImageX;
             public int iOstacoloImageY;
 
-            public Rectangle OstacoloRectangleTransArray;
+            public Rectangle OstacoloRectangleTrans;
             public int iOstacoloImageTransX;
             public int iOstacoloImageTransY;
 

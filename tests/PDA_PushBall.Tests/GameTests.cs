@@ -35,7 +35,7 @@ namespace PDA_PushBall.Tests
             Assert.InRange(myForm.iWallCount, 1, 20);
             for (int i = 0; i < myForm.iWallCount; i++)
             {
-                Assert.NotEqual(myStartWalls[i].OstacoloRectangleArray, myForm.myWallManage.myWallStruct[i].OstacoloRectangleArray);
+                Assert.NotEqual(myStartWalls[i].OstacoloRectangle, myForm.myWallManage.myWallStruct[i].OstacoloRectangle);
             }
         }
 
@@ -44,21 +44,21 @@ namespace PDA_PushBall.Tests
         {
             Form1 myForm = new Form1();
             WallManage myWallManage = myForm.myWallManage;
-            WallManage.WallStruct myWall = new WallManage.WallStruct { OstacoloRectangleArray = new Rectangle(98, 12, 10, 10), iMoveDirectionX = myWallManage.Direction_Right, iMoveMaxX = 100, iMoveSpeedX = 3, iMoveDirectionY = myWallManage.Direction_Up, iMoveMinY = 10, iMoveMaxY = 50, iMoveSpeedY = 3 };
+            WallManage.WallStruct myWall = new WallManage.WallStruct { OstacoloRectangle = new Rectangle(98, 12, 10, 10), iMoveDirectionX = myWallManage.Direction_Right, iMoveMaxX = 100, iMoveSpeedX = 3, iMoveDirectionY = myWallManage.Direction_Up, iMoveMinY = 10, iMoveMaxY = 50, iMoveSpeedY = 3 };
             myForm.MoveWall(ref myWall);
-            Assert.Equal(new Point(95, 15), myWall.OstacoloRectangleArray.Location);
+            Assert.Equal(new Point(95, 15), myWall.OstacoloRectangle.Location);
             Assert.Equal(myWallManage.Direction_Left, myWall.iMoveDirectionX);
             Assert.Equal(myWallManage.Direction_Down, myWall.iMoveDirectionY);
 
-            myWall.OstacoloRectangleArray.Location = new Point(2, 48);
+            myWall.OstacoloRectangle.Location = new Point(2, 48);
             myForm.MoveWall(ref myWall);
-            Assert.Equal(new Point(5, 45), myWall.OstacoloRectangleArray.Location);
+            Assert.Equal(new Point(5, 45), myWall.OstacoloRectangle.Location);
             Assert.Equal(myWallManage.Direction_Right, myWall.iMoveDirectionX);
             Assert.Equal(myWallManage.Direction_Up, myWall.iMoveDirectionY);
 
             myWall.iMoveDirectionX = myWall.iMoveDirectionY = myWallManage.Direction_None;
             myForm.MoveWall(ref myWall);
-            Assert.Equal(new Point(5, 45), myWall.OstacoloRectangleArray.Location);
+            Assert.Equal(new Point(5, 45), myWall.OstacoloRectangle.Location);
         }
 
         [Fact]
@@ -66,7 +66,7 @@ namespace PDA_PushBall.Tests
         {
             Form1 myForm = new Form1();
             Rectangle myStart = myForm.myBallRectangle;
-            myForm.myWallManage.myWallStruct[0].OstacoloRectangleArray = new Rectangle(myStart.X, myStart.Y - 10, 10, 10);
+            myForm.myWallManage.myWallStruct[0].OstacoloRectangle = new Rectangle(myStart.X, myStart.Y - 10, 10, 10);
             Press(myForm, Keys.Up);
             Assert.Equal(1, myForm.myGameStructure.iLifeCount);
             Assert.Equal(myStart, myForm.myBallRectangle);
